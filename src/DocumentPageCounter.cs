@@ -273,7 +273,7 @@ public sealed class DocumentPageCounter
         }
         catch (Exception ex)
         {
-            // Any failure in the file is recorded as a single row with null sizes, an Unknown
+            // Any failure in the file is recorded as a single row with null sizes, the ERROR
             // colour scheme and the exception text, and scanning goes on.
             CounterDataSet.PCDataRow pcDataRow = _dataSet.PCData.NewPCDataRow();
 
@@ -283,7 +283,7 @@ public sealed class DocumentPageCounter
             pcDataRow.SetPage_HeightNull();
             pcDataRow.SetPage_NumberNull();
             pcDataRow.SetPage_WidthNull();
-            pcDataRow.Color_Scheme = (int)ColorScheme.Unknown;
+            pcDataRow.Color_Scheme = (int)ColorScheme.ERROR;
             pcDataRow.Comments = ex.Message;
             _dataSet.PCData.Rows.Add(pcDataRow);
         }
