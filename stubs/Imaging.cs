@@ -73,9 +73,12 @@ namespace Atalasoft.Imaging
         {
         }
 
+        /// <summary>
+        /// An image whose file gives no resolution is taken at 96 DPI, as a screen shows it.
+        /// </summary>
         internal AtalaImage(ImageInfo info)
         {
-            Resolution = info.Resolution;
+            Resolution = info.Resolution.X == 0 || info.Resolution.Y == 0 ? new Dpi(96, 96) : info.Resolution;
             PixelFormat = info.PixelFormat;
             Palette = info.Palette;
         }

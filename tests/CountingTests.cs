@@ -41,6 +41,16 @@ public class CountingTests
     }
 
     [Fact]
+    public void AnImageWhoseFileGivesNoResolutionIsMeasuredAtItsImagesResolution()
+    {
+        Count(TestFiles.Tiff(folder, "noresolution.tif", 1, 816, 1056, 0));
+
+        CounterDataSet.PCDataRow page = Assert.Single(dataSet.PCData);
+        Assert.Equal(11, page.Page_Height);
+        Assert.Equal("96", page.DPI);
+    }
+
+    [Fact]
     public void AColourJpegIsTurnedUprightAndAnOversizePageSumsItsHeight()
     {
         string landscape = Path.Combine(folder, "landscape.jpg");

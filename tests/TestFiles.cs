@@ -18,8 +18,8 @@ internal static class TestFiles
     }
 
     /// <summary>
-    /// A TIFF of the given pages, each width x height pixels at dpi; a colour map (red, green and
-    /// blue) makes it 8-bit indexed, and without one it is 1-bit black and white.
+    /// A TIFF of the given pages, each width x height pixels at dpi (0: none given); a colour map
+    /// (red, green and blue) makes it 8-bit indexed, and without one it is 1-bit black and white.
     /// </summary>
     public static string Tiff(string folder, string name, int pages, int width, int height, int dpi, ushort[][] colorMap = null)
     {
@@ -33,9 +33,12 @@ internal static class TestFiles
                 tiff.SetField(TiffTag.BITSPERSAMPLE, colorMap == null ? 1 : 8);
                 tiff.SetField(TiffTag.SAMPLESPERPIXEL, 1);
                 tiff.SetField(TiffTag.PHOTOMETRIC, colorMap == null ? Photometric.MINISWHITE : Photometric.PALETTE);
-                tiff.SetField(TiffTag.XRESOLUTION, (float)dpi);
-                tiff.SetField(TiffTag.YRESOLUTION, (float)dpi);
-                tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+                if (dpi > 0)
+                {
+                    tiff.SetField(TiffTag.XRESOLUTION, (float)dpi);
+                    tiff.SetField(TiffTag.YRESOLUTION, (float)dpi);
+                    tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+                }
                 tiff.SetField(TiffTag.ROWSPERSTRIP, height);
                 if (colorMap != null)
                 {
