@@ -155,16 +155,21 @@ public sealed class DocumentPageCounter
         // Takes the page's first embedded image if there is one; any failure falls back to
         // rendering the page.
         AtalaImage currentImage = null;
+        // Extracted once: when the extraction itself fails, the page is rendered as one without
+        // images.
+        ExtractedImage[] extractedImages = new ExtractedImage[0];
         try   
         {
-            var extractedImages = newPage.ExtractImages();
+            extractedImages = newPage.ExtractImages();
             currentImage = extractedImages[0].Image;
+            // Only the first image is used; the others are released here.
+            for (int i = 1; i < extractedImages.Length; i++)
+                extractedImages[i].Image.Dispose();
         }
         catch
         {
             int resolution = this.GetResolution();
 
-            var extractedImages = newPage.ExtractImages();
             if (extractedImages.Length > 0)
                 resolution = (int)extractedImages[0].Image.Resolution.Y;
 
@@ -452,7 +457,8 @@ public sealed class DocumentPageCounter
 
     private CounterDataSet.PCDataRow addRowsToDataSet(ImageInfo imageInfo, string path, int index)
     {
-        using (AtalaImage theActualImageOnPage = new AtalaImage(path))
+        // The image of this frame: index is the one-based frame number.
+        using (AtalaImage theActualImageOnPage = new AtalaImage(path, index - 1))
         {
             return addRowsToDataSet(imageInfo, theActualImageOnPage, path, index);
         }

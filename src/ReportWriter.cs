@@ -65,7 +65,12 @@ internal sealed class ReportWriter
         {
             // File.Create truncates an existing file at this path or makes a new one, and keeps it
             // open until Writer is closed. Every Write method closes Writer at its end, so Open
-            // must be called again before each export, with a new path or the same one.
+            // must be called again before each export, with a new path or the same one. A writer
+            // that an earlier export left open is closed first.
+            if (Writer != null)
+            {
+                Writer.Close();
+            }
             OutputStream = File.Create(path);
             // Encoding.Default is the system ANSI code page, so the CSV is written in the
             // machine's local encoding rather than UTF-8. Text that code page cannot hold is
@@ -73,13 +78,12 @@ internal sealed class ReportWriter
             Writer = new StreamWriter(OutputStream, Encoding.Default);
 
             // The path is stored only after the file and writer were made. If either step throws,
-            // exportPath keeps its old value, which is null on a new instance, and the Write
-            // methods then skip their work because of the path check.
+            // the caller gets the reason, and exportPath keeps its old value.
             exportPath = path;
         }
         catch (Exception ex)
         {
-            Exception ee = new Exception(Messages.ResourceText030() + ex.Message);
+            throw new Exception(Messages.ResourceText030() + ex.Message);
         }
     }
 
@@ -207,7 +211,7 @@ internal sealed class ReportWriter
             }
         else
         {// error check if user tries to export when there is not documents scanned.
-            Exception ex = new Exception(Messages.ResourceText029());
+            throw new Exception(Messages.ResourceText029());
         }  // end if Do we have data to export ?
     }
 
@@ -272,7 +276,7 @@ internal sealed class ReportWriter
         }
         else
         {// error check if user tries to export when there is not documents scanned.
-            Exception ex = new Exception(Messages.ResourceText029());
+            throw new Exception(Messages.ResourceText029());
         }  // end if Do we have data to export ?
     }
 
@@ -579,9 +583,9 @@ internal sealed class ReportWriter
 
                 field = Messages.ResourceText082();
                 field += ResourceStrings.GetString(866962929);
-                // This call passes no digit count, so the total length is rounded to a whole
-                // number. For example, 30 + 6 + 0 inches gives 3.
-                field += Math.Round((counter.OversizeHeightInches[0] + counter.OversizeHeightInches[1] + counter.OversizeHeightInches[2]) / 12.0, MidpointRounding.AwayFromZero).ToString() + Messages.ResourceText033();
+                // The total keeps two decimals like the lines above. For example, 30 + 9 + 0 inches
+                // gives 3.25.
+                field += Math.Round((counter.OversizeHeightInches[0] + counter.OversizeHeightInches[1] + counter.OversizeHeightInches[2]) / 12.0, 2, MidpointRounding.AwayFromZero).ToString() + Messages.ResourceText033();
                 exportText.AppendLine(field);
 
                 exportText.AppendLine(String.Empty);//blank row
@@ -620,7 +624,7 @@ internal sealed class ReportWriter
         }
         else
         {// error check if user tries to export when there is not documents scanned.
-            Exception ex = new Exception(Messages.ResourceText029());
+            throw new Exception(Messages.ResourceText029());
         } // end if Do we have data to export ?
     }
 
@@ -802,8 +806,7 @@ internal sealed class ReportWriter
             field = Messages.ResourceText007();
             field += ResourceStrings.GetString(866962929);
             // The size 19 lengths come from OversizeHeightMillimetres and are divided by 1000. For
-            // example, 2500 mm shows as 2.5. Unlike the inch report, the total here keeps two
-            // decimals.
+            // example, 2500 mm shows as 2.5. As in the inch report, the total keeps two decimals.
             field += Math.Round(counter.OversizeHeightMillimetres[0] / 1000.0, 2, MidpointRounding.AwayFromZero).ToString() + Messages.ResourceText054();
             exportText.AppendLine(field);
 
@@ -988,7 +991,7 @@ internal sealed class ReportWriter
         }
         else
         {// error check if user tries to export when there is not documents scanned.
-            Exception ex = new Exception(Messages.ResourceText029());
+            throw new Exception(Messages.ResourceText029());
         } // end if Do we have data to export ?
     }
 }

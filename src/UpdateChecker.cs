@@ -28,7 +28,7 @@ public sealed class UpdateChecker
 
     public void SetVersion(string value)
     {
-        version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        version = value;
     }
 
     private bool IsNewerVersion(string latestVersion, string currentVersion)
@@ -190,13 +190,28 @@ public sealed class UpdateChecker
                 MessageBox.Show(Messages.ResourceText058() + ResourceStrings.GetString(866960636) + Messages.ResourceText019() + currentVersion);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            // The version file could not be read, or its download address is missing or not valid.
+            MessageBox.Show((ex.InnerException ?? ex).Message);
+        }
+        finally
+        {
+            if (reader != null)
+            {
+                reader.Close();
+            }
         }
     }
 
     private void OnDownloadCompleted(object sender, AsyncCompletedEventArgs e)
     {
+        // A download that failed saved no complete file.
+        if (e.Error != null)
+        {
+            MessageBox.Show(e.Error.Message);
+            return;
+        }
         MessageBox.Show(Messages.ResourceText021() + ResourceStrings.GetString(866960636) + Messages.ResourceText065());
     }
 

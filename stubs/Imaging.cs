@@ -67,9 +67,10 @@ namespace Atalasoft.Imaging
     public sealed class AtalaImage : IDisposable
     {
         /// <summary>
-        /// The first frame of an image file, read by the registered decoder that knows its format.
+        /// One frame (counted from 0) of an image file, read by the registered decoder that knows
+        /// its format.
         /// </summary>
-        public AtalaImage(string path) : this(RegisteredDecoders.GetImageInfo(path, 0))
+        public AtalaImage(string path, int frame) : this(RegisteredDecoders.GetImageInfo(path, frame))
         {
         }
 

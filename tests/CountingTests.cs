@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text;
 using EldeRex;
 using Xunit;
 
@@ -76,8 +77,8 @@ public class CountingTests
     {
         ushort[] ramp = Enumerable.Range(0, 256).Select(i => (ushort)(i * 257)).ToArray();
         ushort[] none = new ushort[256];
-        Count(TestFiles.Tiff(folder, "gray.tif", 1, 85, 110, 10, new[] { ramp, ramp, ramp }),
-            TestFiles.Tiff(folder, "red.tif", 1, 85, 110, 10, new[] { ramp, none, none }));
+        // Each frame of a file is sorted by its own palette.
+        Count(TestFiles.Tiff(folder, "pages.tif", 2, 85, 110, 10, new[] { ramp, ramp, ramp }, new[] { ramp, none, none }));
 
         Assert.Equal(new[] { (int)ColorScheme.Grayscale, (int)ColorScheme.FullColor }, dataSet.PCData.Select(row => row.Color_Scheme));
     }
@@ -102,6 +103,13 @@ public class CountingTests
         Assert.Equal("150", rows[1].DPI);
         Assert.Equal((int)ColorScheme.FullColor, rows[1].Color_Scheme);
         Assert.Equal(1, counter.GetMetricSizeCounts()[2, (int)PaperSizesMetsc.PageA4]);
+
+        // A page whose image can't be read is rendered too, and its document is no error.
+        Encoding latin1 = Encoding.GetEncoding(28591);
+        string damaged = Path.Combine(folder, "damaged.pdf");
+        File.WriteAllText(damaged, File.ReadAllText(Path.Combine(folder, "mixed.pdf"), latin1).Replace("/DeviceGray", "/DeviceGrey"), latin1);
+        counter.ProcessDocument(damaged);
+        Assert.Equal(new[] { 1, 2 }, dataSet.PCData.Skip(2).Select(row => row.IsNull("Page_Number") ? 0 : row.Page_Number));
     }
 
     [Fact]

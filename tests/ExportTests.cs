@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -58,5 +59,9 @@ public class ExportTests
         reportLines = File.ReadAllLines(report, Encoding.Default);
         Assert.Contains("Schwarzweiß,2", reportLines);
         Assert.Contains("Gezählte Seiten,2", reportLines);
+
+        // A file that can't be made stops the export with the reason.
+        Exception failure = Assert.ThrowsAny<Exception>(() => writer.Open(dataSet, Path.Combine(folder, "gone", "count.csv")));
+        Assert.StartsWith(Messages.ResourceText030(), failure.Message);
     }
 }

@@ -19,15 +19,17 @@ internal static class TestFiles
 
     /// <summary>
     /// A TIFF of the given pages, each width x height pixels at dpi (0: none given); a colour map
-    /// (red, green and blue) makes it 8-bit indexed, and without one it is 1-bit black and white.
+    /// (red, green and blue) for each page makes it 8-bit indexed, and without them it is 1-bit
+    /// black and white.
     /// </summary>
-    public static string Tiff(string folder, string name, int pages, int width, int height, int dpi, ushort[][] colorMap = null)
+    public static string Tiff(string folder, string name, int pages, int width, int height, int dpi, params ushort[][][] colorMaps)
     {
         string path = Path.Combine(folder, name);
         using (Tiff tiff = BitMiracle.LibTiff.Classic.Tiff.Open(path, "w"))
         {
             for (int page = 0; page < pages; page++)
             {
+                ushort[][] colorMap = colorMaps.Length == 0 ? null : colorMaps[page];
                 tiff.SetField(TiffTag.IMAGEWIDTH, width);
                 tiff.SetField(TiffTag.IMAGELENGTH, height);
                 tiff.SetField(TiffTag.BITSPERSAMPLE, colorMap == null ? 1 : 8);

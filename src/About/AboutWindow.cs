@@ -48,8 +48,7 @@ namespace About
         public void SelectLocalizedFile()
         {
             // Exact string match: "fr" matches only the neutral culture, so "fr-FR" falls through.
-            // With no match, settingFile stays null, and the Path.Combine call in LoadSetttings
-            // throws; the catch there shows the error text.
+            // With no match, the English file is shown.
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.ToString() == "en-US")
             {
                 settingFile = "setting1.rtf";
@@ -65,6 +64,10 @@ namespace About
             else if (System.Threading.Thread.CurrentThread.CurrentUICulture.ToString() == "es-US")
             {
                 settingFile = "setting4.rtf";
+            }
+            else
+            {
+                settingFile = "setting1.rtf";
             }
         }
 
@@ -87,11 +90,13 @@ namespace About
                     textRange = new TextRange(
                        LicenseRichTextBox.Document.ContentStart,
                        LicenseRichTextBox.Document.ContentEnd);
-                    fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                    textRange.Load(
-                        fileStream,
-                        System.Windows.DataFormats.Rtf);
-                    fileStream.Close();
+                    // The file is closed even when Load throws.
+                    using (fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                    {
+                        textRange.Load(
+                            fileStream,
+                            System.Windows.DataFormats.Rtf);
+                    }
                 }
                 else
                 {

@@ -384,11 +384,18 @@ namespace About
         private void Start_Click(object sender,
             RoutedEventArgs e)
         {
+            // A count still running, or cancelled and finishing its file, keeps the data set; the
+            // menu item reaches here while the button is disabled.
+            if (this.pageCounter != null && this.pageCounter.IsBusy)
+            {
+                return;
+            }
             // The button stays disabled until Clear_Click enables it again.
             this.startButton.IsEnabled = false;
-            // The table is emptied so that the export and the summary reflect only the run started
-            // here.
+            // The table and the list are emptied so that the list, the export and the summary
+            // reflect only the run started here.
             this.ds.PCData.Clear();
+            this.SelectedFilesView.Clear();
 
             /* Start the asynchronous operation. */
             BackgroundWorker bw = new BackgroundWorker();
@@ -414,6 +421,12 @@ namespace About
             RunWorkerCompletedEventArgs e)
         {
             DocumentPageCounter parser = (DocumentPageCounter)e.Result;
+            // A count that failed has no counter, and one cancelled by Clear or Close leaves the
+            // window as they left it.
+            if (parser == null || ((BackgroundWorker)sender).CancellationPending)
+            {
+                return;
+            }
             this.data_Parser = parser;
 
             // The grid list is an ObservableCollection that was filled once from the table in the
@@ -496,9 +509,8 @@ namespace About
             inchOversizeLength0Label.Content = Math.Round(parser.OversizeHeightInches[0] / 12d, 2, MidpointRounding.AwayFromZero) + Messages.ResourceText033();
             inchOversizeLength1Label.Content = Math.Round(parser.OversizeHeightInches[1] / 12d, 2, MidpointRounding.AwayFromZero) + Messages.ResourceText033();
             inchOversizeLength2Label.Content = Math.Round(parser.OversizeHeightInches[2] / 12d, 2, MidpointRounding.AwayFromZero) + Messages.ResourceText033();
-            // This total uses the Math.Round overload without a digits argument, unlike the
-            // per-group labels above.
-            inchOversizeLengthTotalLabel.Content = Math.Round((parser.OversizeHeightInches[0] + parser.OversizeHeightInches[1] + parser.OversizeHeightInches[2]) / 12d, MidpointRounding.AwayFromZero) + Messages.ResourceText033();
+            // The total keeps two decimals like the per-group labels above.
+            inchOversizeLengthTotalLabel.Content = Math.Round((parser.OversizeHeightInches[0] + parser.OversizeHeightInches[1] + parser.OversizeHeightInches[2]) / 12d, 2, MidpointRounding.AwayFromZero) + Messages.ResourceText033();
 
             inchSize7TotalLabel.Content = inchCounts[0, 7] + inchCounts[1, 7] + inchCounts[2, 7];
             inchSize7Count0Label.Content = inchCounts[0, 7];
@@ -787,8 +799,8 @@ namespace About
         /// </summary>
         private void Clear_Click(object sender, RoutedEventArgs e)
         {
-            // A running count is asked to stop. Its completion handler can still fill the labels
-            // after they are emptied here.
+            // A running count is asked to stop. Its completion handler then leaves the labels
+            // emptied here as they are.
             if (this.pageCounter != null)
             {
                 this.pageCounter.CancelAsync();
@@ -963,9 +975,8 @@ namespace About
             }
             catch (Exception err)
             {
-                // If the file cannot be opened, the message is written to the console only, and
-                // the user sees nothing.
-                System.Console.WriteLine(err.Message);
+                // If the file cannot be opened, the user is told why.
+                MessageBox.Show(err.Message);
             }
         }
 
