@@ -42,7 +42,7 @@ public sealed class DocumentPageCounter
     private CounterDataSet _dataSet;
 
     //Paper Sizes in Inches
-    private double[,] a3ArrayUS = new double[, ] 
+    private double[,] inchPaperSizes = new double[, ] 
         {
               {8.5, 11}, //Letter            
               {8.5, 14}, //Legal            
@@ -53,7 +53,7 @@ public sealed class DocumentPageCounter
         };
 
    //Paper Sizes in mm
-    private double[,] a3ArrayMetsc = new double[, ] 
+    private double[,] metricPaperSizes = new double[, ] 
         {
             //A Sizes
             {841, 1189}, //A0            
@@ -88,7 +88,7 @@ public sealed class DocumentPageCounter
     /// </summary>
     private int[,] resultDataBW = new int[3, 9];//pages by colour scheme and inch size class
     /// <summary>
-    /// Twenty-one columns match the PaperSizesMetsc values up to 20; columns 6 to 17 are never
+    /// Twenty-one columns match the PaperSizesMetric values up to 20; columns 6 to 17 are never
     /// filled.
     /// </summary>
     private int[,] resultDataFullColor = new int[3, 21];//pages by colour scheme and metric size class
@@ -422,10 +422,10 @@ public sealed class DocumentPageCounter
         #region Check Metric sizes
 
         // Only the longer side is classified; the width argument is ignored.
-        PaperSizesMetsc paperSizeM = ClassifyMetricSize(currWidthInMM, currHeightInMM);
+        PaperSizesMetric paperSizeM = ClassifyMetricSize(currWidthInMM, currHeightInMM);
 
         //is page larger than A0
-        if(paperSizeM == PaperSizesMetsc.PageALarger)
+        if(paperSizeM == PaperSizesMetric.PageALarger)
         {
             // Oversize heights are summed in mm per colour scheme, without a page count.
             OversizeHeightMillimetres[(int)currentColorScheme]+= currHeightInMM; 
@@ -498,14 +498,14 @@ public sealed class DocumentPageCounter
         }
         // Above 44 x 1.08 = 47.52 in; because the E range above covers up to 48.6 in, only pages
         // over 48.6 in are counted here.
-        if (currHeightInInches > ((a3ArrayUS[5, 1]) * 1.08))
+        if (currHeightInInches > ((inchPaperSizes[5, 1]) * 1.08))
         {
             return PaperSizesUS.PageLarger;
         }
 
         // The limit is 1189 x 0.092 = 109.39, compared with inches, so any height under 10.12 in
         // ends up here.
-        if (currHeightInInches < ((a3ArrayMetsc[0, 1]) * 0.092))
+        if (currHeightInInches < ((metricPaperSizes[0, 1]) * 0.092))
         {
             return PaperSizesUS.PageSmaller;
         }
@@ -516,46 +516,46 @@ public sealed class DocumentPageCounter
     /// <summary>
     /// Classify page height in mm
     /// </summary>   
-    public PaperSizesMetsc ClassifyMetricSize(double currWidthInMM, double currHeightInMM)
+    public PaperSizesMetric ClassifyMetricSize(double currWidthInMM, double currHeightInMM)
     {
         // First match wins; Letter at 279.4 mm is classed as A4.
         if (currHeightInMM <= 226.8 && currHeightInMM >= (193.20000000000002))
         {
-            return PaperSizesMetsc.PageA5;
+            return PaperSizesMetric.PageA5;
         }
         if ((currHeightInMM <= 307.8) && (currHeightInMM > (226.8)))
         {
-            return PaperSizesMetsc.PageA4;
+            return PaperSizesMetric.PageA4;
         }
         // Heights from 307.8 to 320.76 mm match no A class and fall through to PageAOther.
         if ((currHeightInMM <= 459.00000000000006) && (currHeightInMM > (320.76000000000005)))
         {
-            return PaperSizesMetsc.PageA3;
+            return PaperSizesMetric.PageA3;
         }
         if ((currHeightInMM <= 641.5200000000001) && (currHeightInMM > (453.6)))
         {
-            return PaperSizesMetsc.PageA2;
+            return PaperSizesMetric.PageA2;
         }
         if ((currHeightInMM <= 914.7600000000001) && (currHeightInMM > (641.5200000000001)))
         {
-            return PaperSizesMetsc.PageA1;
+            return PaperSizesMetric.PageA1;
         }
         if ((currHeightInMM <= 1284.1200000000001) && (currHeightInMM > (908.2800000000001)))
         {
-            return PaperSizesMetsc.PageA0;
+            return PaperSizesMetric.PageA0;
         }
         // Below 210 x 0.85 = 178.5 mm; heights from 178.5 to 193.2 mm become PageAOther.
-        if (currHeightInMM < ((a3ArrayMetsc[5, 1]) * 0.85))
+        if (currHeightInMM < ((metricPaperSizes[5, 1]) * 0.85))
         {
-            return PaperSizesMetsc.PageASmaller;
+            return PaperSizesMetric.PageASmaller;
         }
         // Above 1189 x 1.08 = 1284.12 mm, just past the A0 range.
-        if (currHeightInMM > ((a3ArrayMetsc[0, 1]) * 1.08))
+        if (currHeightInMM > ((metricPaperSizes[0, 1]) * 1.08))
         {
-            return PaperSizesMetsc.PageALarger;
+            return PaperSizesMetric.PageALarger;
         }
 
-        return PaperSizesMetsc.PageAOther;
+        return PaperSizesMetric.PageAOther;
     }
 
     #endregion

@@ -35,7 +35,7 @@ public class CountingTests
         Assert.Equal("300", first.DPI);
         Assert.All(dataSet.PCData, row => Assert.Equal((int)ColorScheme.BlackAndWhite, row.Color_Scheme));
         Assert.Equal(2, counter.GetInchSizeCounts()[0, (int)PaperSizesUS.PageLetter]);
-        Assert.Equal(2, counter.GetMetricSizeCounts()[0, (int)PaperSizesMetsc.PageA4]);
+        Assert.Equal(2, counter.GetMetricSizeCounts()[0, (int)PaperSizesMetric.PageA4]);
         CounterDataSet.DocumentInfoRow document = (CounterDataSet.DocumentInfoRow)dataSet.DocumentInfo.Rows[0];
         Assert.Equal("2", document.NumberOfPages);
         Assert.Equal("300", document.DPI);
@@ -68,7 +68,7 @@ public class CountingTests
         // 55 in is past E and 1397 mm past A0: both lengths are summed as oversize.
         Assert.Equal(1, counter.GetInchSizeCounts()[2, (int)PaperSizesUS.PageLarger]);
         Assert.Equal(55, counter.GetOversizeHeightInches()[2]);
-        Assert.Equal(1, counter.GetMetricSizeCounts()[2, (int)PaperSizesMetsc.PageALarger]);
+        Assert.Equal(1, counter.GetMetricSizeCounts()[2, (int)PaperSizesMetric.PageALarger]);
         Assert.Equal(1397, counter.GetOversizeHeightMillimetres()[2]);
     }
 
@@ -102,7 +102,7 @@ public class CountingTests
         Assert.Equal(842, rendered.Height);
         Assert.Equal("150", rows[1].DPI);
         Assert.Equal((int)ColorScheme.FullColor, rows[1].Color_Scheme);
-        Assert.Equal(1, counter.GetMetricSizeCounts()[2, (int)PaperSizesMetsc.PageA4]);
+        Assert.Equal(1, counter.GetMetricSizeCounts()[2, (int)PaperSizesMetric.PageA4]);
 
         // A page whose image can't be read is rendered too, and its document is no error.
         Encoding latin1 = Encoding.GetEncoding(28591);

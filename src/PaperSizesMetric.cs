@@ -1,7 +1,7 @@
 /// <summary>
 /// Paper size classes by page height in mm
 /// </summary>
-public enum PaperSizesMetsc
+public enum PaperSizesMetric
 {
     /// <summary>
     /// The values are column indices into the metric results array; 18 to 20 are the last columns
