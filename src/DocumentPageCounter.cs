@@ -19,9 +19,9 @@ public sealed class DocumentPageCounter
     /// </summary>
     static DocumentPageCounter()
     {
-        PdfDecoder decode = new PdfDecoder();
-        decode.Resolution = 13;
-        RegisteredDecoders.Decoders.Add(decode);
+        PdfDecoder decoder = new PdfDecoder();
+        decoder.Resolution = 13;
+        RegisteredDecoders.Decoders.Add(decoder);
     }
 
     /// <param name="pCounterDataSet"></param>
@@ -31,14 +31,14 @@ public sealed class DocumentPageCounter
         _dataSet = pCounterDataSet;
         // This separate decoder renders pages when no embedded image can be taken; it starts at 75
         // DPI.
-        putPdfDecoder = new PdfDecoder();
+        renderDecoder = new PdfDecoder();
         SetResolution(75);
     }
 
     #endregion
 
     #region Fields
-    private PdfDecoder putPdfDecoder;
+    private PdfDecoder renderDecoder;
     private CounterDataSet _dataSet;
 
     //Paper Sizes in Inches
@@ -86,12 +86,12 @@ public sealed class DocumentPageCounter
     /// <summary>
     /// Nine columns, one per PaperSizesUS value (0 to 8).
     /// </summary>
-    private int[,] resultDataBW = new int[3, 9];//pages by colour scheme and inch size class
+    private int[,] inchSizeCounts = new int[3, 9];//pages by colour scheme and inch size class
     /// <summary>
     /// Twenty-one columns match the PaperSizesMetric values up to 20; columns 6 to 17 are never
     /// filled.
     /// </summary>
-    private int[,] resultDataFullColor = new int[3, 21];//pages by colour scheme and metric size class
+    private int[,] metricSizeCounts = new int[3, 21];//pages by colour scheme and metric size class
 
     private event EventHandler<PageExtractedEventArgs> PageExtracted;
 
@@ -103,7 +103,7 @@ public sealed class DocumentPageCounter
     /// </summary>
     public int GetResolution()
     {
-        return putPdfDecoder.Resolution;
+        return renderDecoder.Resolution;
     }
 
     /// <summary>
@@ -111,7 +111,7 @@ public sealed class DocumentPageCounter
     /// </summary>
     public void SetResolution(int resolution)
     {
-        putPdfDecoder.Resolution = resolution;
+        renderDecoder.Resolution = resolution;
     }
 
     public double[] GetOversizeHeightInches()
@@ -129,7 +129,7 @@ public sealed class DocumentPageCounter
     /// </summary>      
     public int[,] GetMetricSizeCounts()
     {
-        return resultDataFullColor;
+        return metricSizeCounts;
     }
 
     /// <summary>
@@ -137,7 +137,7 @@ public sealed class DocumentPageCounter
     /// </summary>      
     public int[,] GetInchSizeCounts()
     {
-        return resultDataBW;
+        return inchSizeCounts;
     }
     #endregion
 
@@ -175,15 +175,15 @@ public sealed class DocumentPageCounter
 
             // Handlers get the suggested resolution and the page size and may overwrite Resolution
             // before the page is rendered.
-            PageExtractedEventArgs test = new PageExtractedEventArgs(resolution, newPage.Height,
-                                                                newPage.Width, extractedImages.Length == 0 ? false : true);
-            OnPageExtracted(test);
+            PageExtractedEventArgs pageArgs = new PageExtractedEventArgs(resolution, newPage.Height,
+                                                                newPage.Width, extractedImages.Length > 0);
+            OnPageExtracted(pageArgs);
 
             // The handler's value stays on the decoder, so it also applies to later pages and to
             // GetResolution.
-            putPdfDecoder.Resolution = test.Resolution;
+            renderDecoder.Resolution = pageArgs.Resolution;
 
-            currentImage = putPdfDecoder.Read(fromStream, index, null);
+            currentImage = renderDecoder.Read(fromStream, index, null);
         }
         return currentImage;
     }
@@ -258,12 +258,10 @@ public sealed class DocumentPageCounter
             int frameIndex = 1;
             if (imageInfo.FrameCount > 1)
             {
-                CounterDataSet.PCDataRow[] dataRows = new CounterDataSet.PCDataRow[imageInfo.FrameCount];
-
                 for (int index = 0; index < imageInfo.FrameCount; index++)
                 {   
                     var frameInfo = RegisteredDecoders.GetImageInfo(path, index);
-                    dataRows[index] = addRowsToDataSet(frameInfo, path, frameIndex);
+                    addRowsToDataSet(frameInfo, path, frameIndex);
                     ++frameIndex;
                 }
             }
@@ -271,8 +269,7 @@ public sealed class DocumentPageCounter
             {
                 // A single-frame file is recorded as page FrameCount, which is normally 1.
                 frameIndex = imageInfo.FrameCount;
-                CounterDataSet.PCDataRow[] dataRows = new CounterDataSet.PCDataRow[1];
-                dataRows[0] = addRowsToDataSet(imageInfo, path, frameIndex);
+                addRowsToDataSet(imageInfo, path, frameIndex);
 
             }
         }
@@ -432,7 +429,7 @@ public sealed class DocumentPageCounter
         }
         
         //increase page count of specific paper size
-        resultDataFullColor[(int)currentColorScheme, (int)paperSizeM]++;
+        metricSizeCounts[(int)currentColorScheme, (int)paperSizeM]++;
 
         #endregion
 
@@ -447,7 +444,7 @@ public sealed class DocumentPageCounter
             OversizeHeightInches[(int)currentColorScheme] += currHeightInInchesRounded;
         }
 
-        resultDataBW[(int)currentColorScheme, (int)paperSizeUS]++;
+        inchSizeCounts[(int)currentColorScheme, (int)paperSizeUS]++;
 
 
         #endregion
