@@ -33,18 +33,18 @@ namespace About
         private BackgroundWorker pageCounter;
         private DocumentPageCounter data_Parser;
 
-        private long A3progress;
-        private long A4progress;
-        private int[] GetPageTypesBuff;
+        private long progressFileNumber;
+        private long progressFileCount;
+        private int[] colorPageCounts;
 
         private readonly object syncRoot = new object();
 
         /* File type check box values */
-        public bool includeImages = true;
-        public bool includeDocs = true;
-        public bool includeOther = true;
+        public bool includeTiff = true;
+        public bool includeJpeg = true;
+        public bool includePdf = true;
 
-        private bool heckingCheck = true;
+        private bool includeSubfolders = true;
 
         #endregion
 
@@ -57,7 +57,7 @@ namespace About
 
             // The thread culture is set from the saved language before any caption below is
             // assigned.
-            CultureInfo myCInfo = new CultureInfo(EldeRex.Properties.Settings.Default.savedLang.ToString());
+            CultureInfo myCInfo = new CultureInfo(EldeRex.Properties.Settings.Default.savedLang);
             Thread.CurrentThread.CurrentCulture = myCInfo;
             Thread.CurrentThread.CurrentUICulture = myCInfo;
 
@@ -247,27 +247,27 @@ namespace About
 
         private void c1Checked(object sender, RoutedEventArgs e)
         {
-            this.includeImages = true;
+            this.includeTiff = true;
         }
         private void c1Unchecked(object sender, RoutedEventArgs e)
         {
-            this.includeImages = false;
+            this.includeTiff = false;
         }
         private void c2Checked(object sender, RoutedEventArgs e)
         {
-            this.includeDocs = true;
+            this.includeJpeg = true;
         }
         private void c2Unchecked(object sender, RoutedEventArgs e)
         {
-            this.includeDocs = false;
+            this.includeJpeg = false;
         }
         private void c3Checked(object sender, RoutedEventArgs e)
         {
-            this.includeOther = true;
+            this.includePdf = true;
         }
         private void c3Unchecked(object sender, RoutedEventArgs e)
         {
-            this.includeOther = false;
+            this.includePdf = false;
         }
 
         /// <summary>
@@ -277,31 +277,31 @@ namespace About
         private void checkChildren(object sender, RoutedEventArgs e)
         {
             CheckBox cb = sender as CheckBox;
-            FolderNode theFile = cb.DataContext as FolderNode;
+            FolderNode folder = cb.DataContext as FolderNode;
             /*
              * From starting directory move down the structure selecting all items.
              */
-            if (this.heckingCheck)
+            if (this.includeSubfolders)
             {
-                this.RecursivelySelectChildren(theFile, true);
+                this.RecursivelySelectChildren(folder, true);
             }
-            this.RecursivelySelectChildren(theFile);
+            this.RecursivelySelectChildren(folder);
         }
-        private void RecursivelySelectChildren(FolderNode testNode)
+        private void RecursivelySelectChildren(FolderNode folder)
         {
-            string testTitle;
-            foreach (FileNode fn in testNode.SubFiles)
+            string title;
+            foreach (FileNode fn in folder.SubFiles)
             {
-                testTitle = fn.Title.ToLower();
+                title = fn.Title.ToLower();
                 // The Contains check keeps a file from being added twice when a folder is checked
                 // again or is reached through a parent.
                 if (!this._NodeCollection.Contains(fn))
                 {
                     // Extensions are compared in lower case, so ".TIF" and ".tif" both match. A
                     // file with any other extension is never added.
-                    if (testTitle.EndsWith(".tiff") || testTitle.EndsWith(".tif"))
+                    if (title.EndsWith(".tiff") || title.EndsWith(".tif"))
                     {
-                        if (this.includeImages)
+                        if (this.includeTiff)
                         {
                             fn.IsChecked = true;
                             this._NodeCollection.Add(fn);
@@ -311,13 +311,13 @@ namespace About
                             continue;
                         }
                     }
-                    if (testTitle.EndsWith(".pdf") && this.includeOther)
+                    if (title.EndsWith(".pdf") && this.includePdf)
                     {
                         fn.IsChecked = true;
                         this._NodeCollection.Add(fn);
                         continue;
                     }
-                    if (testTitle.EndsWith(".jpg") && this.includeDocs)
+                    if (title.EndsWith(".jpg") && this.includeJpeg)
                     {
                         fn.IsChecked = true;
                         this._NodeCollection.Add(fn);
@@ -330,10 +330,10 @@ namespace About
          * Recursively travels sub-folders and adds their files to,
          * or removes them from, the collection of files.
          */
-        private void RecursivelySelectChildren(FolderNode testNode,
+        private void RecursivelySelectChildren(FolderNode folder,
             bool add)
         {
-            foreach (FolderNode dir in testNode.SubFolders)
+            foreach (FolderNode dir in folder.SubFolders)
             {
                 // Null entries in SubFolders are skipped.
                 if (dir != null)
@@ -356,11 +356,11 @@ namespace About
         /*
          * Removal method for removing unchecked items.
          */
-        private void RecursivelyRemoval(FolderNode testNode)
+        private void RecursivelyRemoval(FolderNode folder)
         {
             // Every file of the folder is unchecked and removed. Remove on a file that is not in
             // the collection does nothing.
-            foreach (FileNode fn in testNode.SubFiles)
+            foreach (FileNode fn in folder.SubFiles)
             {
                 fn.IsChecked = false;
                 this._NodeCollection.Remove(fn);
@@ -371,14 +371,14 @@ namespace About
         RoutedEventArgs e)
         {
             CheckBox cb = sender as CheckBox;
-            FolderNode theFile = cb.DataContext as FolderNode;
-            if (this.heckingCheck)
+            FolderNode folder = cb.DataContext as FolderNode;
+            if (this.includeSubfolders)
             {
-                this.RecursivelySelectChildren(theFile, false);
+                this.RecursivelySelectChildren(folder, false);
             }
             // The files directly in the clicked folder are removed even when the subfolder option
             // is off.
-            this.RecursivelyRemoval(theFile);
+            this.RecursivelyRemoval(folder);
         }
 
         private void Start_Click(object sender,
@@ -432,23 +432,19 @@ namespace About
             // The grid list is an ObservableCollection that was filled once from the table in the
             // constructor. It does not follow rows added to the data set later, so the rows of
             // this run are copied in here.
-            foreach (CounterDataSet.PCDataRow i in this.ds.PCData.Rows)
+            foreach (CounterDataSet.PCDataRow row in this.ds.PCData.Rows)
             {
-                this._GridList.Add(i);
+                this._GridList.Add(row);
             }
-            int[] GetPageTypesBuff;
-
-            GetPageTypesBuff = this.CountColorPages();
-
-            this.GetPageTypesBuff = GetPageTypesBuff;
+            this.colorPageCounts = this.CountColorPages();
 
             // Rows whose Color_Scheme is 3 are left out of the counted total. For example, 12 rows
             // with 2 of scheme 3 show 10.
-            countedFilesLabel.Content = this.ds.PCData.LongCount() - this.GetPageTypesBuff[3];
-            colorScheme0Label.Content = this.GetPageTypesBuff[0];
-            colorScheme1Label.Content = this.GetPageTypesBuff[1];
-            colorScheme2Label.Content = this.GetPageTypesBuff[2];
-            colorScheme3Label.Content = this.GetPageTypesBuff[3];
+            countedFilesLabel.Content = this.ds.PCData.LongCount() - this.colorPageCounts[3];
+            colorScheme0Label.Content = this.colorPageCounts[0];
+            colorScheme1Label.Content = this.colorPageCounts[1];
+            colorScheme2Label.Content = this.colorPageCounts[2];
+            colorScheme3Label.Content = this.colorPageCounts[3];
 
             // Each inch size takes one column of this array, and rows 0 to 2 hold the three colour
             // groups. The size total is the sum of the three rows.
@@ -607,9 +603,9 @@ namespace About
          */
         private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            statusLabel.Content = string.Concat(this.A3progress, ResourceStrings.GetString(866963441), this.A4progress, Messages.ResourceText066());
-            progressBar.Value = (double)e.ProgressPercentage;
-            filesFoundLabel.Content = this.A4progress;
+            statusLabel.Content = string.Concat(this.progressFileNumber, ResourceStrings.GetString(866963441), this.progressFileCount, Messages.ResourceText066());
+            progressBar.Value = e.ProgressPercentage;
+            filesFoundLabel.Content = this.progressFileCount;
         }
 
         private void pageCounter_DoWork(object sender,
@@ -619,23 +615,22 @@ namespace About
             {
                 // The file paths are read from the shared node collection on the worker thread
                 // when the run starts.
-                DocumentPageCounter b = this.DoCurrentDirs(this.CollectionToStringList(this.GetSelectedFiles()), (BackgroundWorker)sender);
-                e.Result = b;
+                e.Result = this.DoCurrentDirs(this.CollectionToStringList(this.GetSelectedFiles()), (BackgroundWorker)sender);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
         private void Subfolders_Checked(object sender, RoutedEventArgs e)
         {
-            this.heckingCheck = true;
+            this.includeSubfolders = true;
         }
 
         private void Subfolders_Unchecked(object sender, RoutedEventArgs e)
         {
-            this.heckingCheck = false;
+            this.includeSubfolders = false;
         }
 
         /*
@@ -643,26 +638,22 @@ namespace About
          */
         public string[] CollectionToStringList(ObservableCollection<FileNode> observableCollection)
         {
-            ObservableCollection<FileNode> observableCollection1 = observableCollection;
-
             // Only nodes still marked IsChecked are returned. The order follows the collection,
             // which is the order in which files were added.
-            string[] array = observableCollection1.Where(x => x.IsChecked).Select(x => x.FullPath).ToArray();
-
-            return array;
+            return observableCollection.Where(x => x.IsChecked).Select(x => x.FullPath).ToArray();
         }
 
 
         /*
          * Counts the pages of every selected file and stores the data in the data set.
          */
-        public DocumentPageCounter DoCurrentDirs(string[] files, BackgroundWorker iterator)
+        public DocumentPageCounter DoCurrentDirs(string[] files, BackgroundWorker worker)
         {
             int refresh = ((DesktopApp)(object)Application.Current).StatusCode;
 
-            DocumentPageCounter theTask = new DocumentPageCounter(this.ds);
+            DocumentPageCounter counter = new DocumentPageCounter(this.ds);
             int len = files.Length;
-            int percentComplete = 1;
+            int fileNumber = 1;
 
             // With StatusCode 9, the divisor for the progress percentage is capped at ten files,
             // matching the ten files the budget check below lets through. Otherwise the divisor
@@ -689,41 +680,41 @@ namespace About
                 // Integer arithmetic is used, so the third of ten files gives 100 * 3 / 10 = 30.
                 // This is computed before the file is processed, so the bar reaches 100 only as
                 // the last file in len is started.
-                int percentProgress = 100 * percentComplete / len;
+                int percentProgress = 100 * fileNumber / len;
 
-                theTask.ProcessDocument(file);
+                counter.ProcessDocument(file);
                 // The file number and file total are stored before ReportProgress is raised,
                 // because bw_ProgressChanged reads them from the fields rather than from the event
                 // arguments.
-                this.DoUpdate(percentComplete, len);
+                this.DoUpdate(fileNumber, len);
 
-                iterator.ReportProgress(percentProgress);
-                percentComplete++;
+                worker.ReportProgress(percentProgress);
+                fileNumber++;
 
                 // Cancellation is checked only between files, so CancelAsync from Clear or Close
                 // takes effect after the current document finishes. The counts gathered so far are
                 // still returned.
-                if (iterator.CancellationPending)
+                if (worker.CancellationPending)
                 {
-                    return theTask;
+                    return counter;
                 }
             }
 
-            return theTask;
+            return counter;
         }
         /// <summary>
         /// Stores the current file number and the number of files under a lock.
         /// </summary>
-        /// <param name="Step1">Current file number.</param>
-        /// <param name="Step2">Number of files.</param>
-        public void DoUpdate(long Step1, long Step2)
+        /// <param name="fileNumber">Current file number.</param>
+        /// <param name="fileCount">Number of files.</param>
+        public void DoUpdate(long fileNumber, long fileCount)
         {
             // The worker thread writes these two values while the UI thread reads them in
             // bw_ProgressChanged and Export_Click, so both are set together under one lock.
             lock (this.syncRoot)
             {
-                this.A3progress = Step1;
-                this.A4progress = Step2;
+                this.progressFileNumber = fileNumber;
+                this.progressFileCount = fileCount;
             }
         }
 
@@ -762,9 +753,9 @@ namespace About
                 writer.Open(this.ds, reportPath);
                 // The report uses the parser, file total and colour counts kept from the last
                 // completed run. Clear_Click sets the parser and the colour counts to null.
-                writer.WriteReport(this.data_Parser, this.A4progress, this.GetPageTypesBuff);
+                writer.WriteReport(this.data_Parser, this.progressFileCount, this.colorPageCounts);
                 writer.Open(this.ds, summaryPath);
-                writer.WriteSummaryReport(this.data_Parser, this.A4progress, this.GetPageTypesBuff);
+                writer.WriteSummaryReport(this.data_Parser, this.progressFileCount, this.colorPageCounts);
                 writer.Open(this.ds, tablePath);
                 writer.WriteTableRows();
             }
@@ -807,7 +798,7 @@ namespace About
             }
             filesFoundLabel.Content = null;
             this.data_Parser = null;
-            this.GetPageTypesBuff = null;
+            this.colorPageCounts = null;
 
             countedFilesLabel.Content =
                 colorScheme0Label.Content =
@@ -954,23 +945,23 @@ namespace About
 
         private void InstructiosWindow_Click(object sender, RoutedEventArgs e)
         {
-            string pdf_opener = String.Empty;
+            string manualPath = String.Empty;
 
             // The help file opened depends on the current UI culture name. Any culture not matched
             // here falls through to the last path.
-            if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960748))
-                pdf_opener = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866962962);
-            else if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960814))
-                pdf_opener = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866962952);
-            else if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960848))
-                pdf_opener = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866963042);
+            if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960748))
+                manualPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866962962);
+            else if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960814))
+                manualPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866962952);
+            else if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960848))
+                manualPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866963042);
             else
-                pdf_opener = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866963035);
+                manualPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + ResourceStrings.GetString(866963035);
 
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             try
             {
-                p.StartInfo = new System.Diagnostics.ProcessStartInfo(pdf_opener);
+                p.StartInfo = new System.Diagnostics.ProcessStartInfo(manualPath);
                 p.Start();
             }
             catch (Exception err)
@@ -984,7 +975,7 @@ namespace About
         {
             AboutWindow aboutOpener = new AboutWindow();
             aboutOpener.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            aboutOpener.Owner = (Window)this;
+            aboutOpener.Owner = this;
             aboutOpener.Show();
         }
 
@@ -1066,36 +1057,36 @@ namespace About
          */
         public int[] CountColorPages()
         {
-            int count_a3paper = 0;
-            int count_a3paper_color = 0;
-            int count_a3paper_bw = 0;
-            int count_a3paper_exp = 0;
-            int[] numberlist;
+            int fullColorCount = 0;
+            int blackAndWhiteCount = 0;
+            int grayscaleCount = 0;
+            int errorCount = 0;
+            int[] counts;
             foreach (CounterDataSet.PCDataRow row in this.ds.PCData.Rows)
             {
                 // Rows with no colour scheme are skipped, and so are values other than 0 to 3. The
                 // array positions are 0, 1, 2 and 3 for schemes 0, 1, 2 and 3.
                 if (!row.IsColor_SchemeNull())
                 {
-                    if (row.Color_Scheme.Equals(0))
-                        count_a3paper_color = count_a3paper_color + 1;
-                    else if (row.Color_Scheme.Equals(1))
-                        count_a3paper_bw = count_a3paper_bw + 1;
-                    else if (row.Color_Scheme.Equals(2))
-                        count_a3paper = count_a3paper + 1;
+                    if (row.Color_Scheme.Equals((int)ColorScheme.BlackAndWhite))
+                        blackAndWhiteCount = blackAndWhiteCount + 1;
+                    else if (row.Color_Scheme.Equals((int)ColorScheme.Grayscale))
+                        grayscaleCount = grayscaleCount + 1;
+                    else if (row.Color_Scheme.Equals((int)ColorScheme.FullColor))
+                        fullColorCount = fullColorCount + 1;
                     else
                     {
-                        if (row.Color_Scheme.Equals(3))
-                            count_a3paper_exp = count_a3paper_exp + 1;
+                        if (row.Color_Scheme.Equals((int)ColorScheme.ERROR))
+                            errorCount = errorCount + 1;
                     }
                 }
             }
-            numberlist = new int[4];
-            numberlist[0] = count_a3paper_color;
-            numberlist[1] = count_a3paper_bw;
-            numberlist[2] = count_a3paper;
-            numberlist[3] = count_a3paper_exp;
-            return numberlist;
+            counts = new int[4];
+            counts[0] = blackAndWhiteCount;
+            counts[1] = grayscaleCount;
+            counts[2] = fullColorCount;
+            counts[3] = errorCount;
+            return counts;
         }
         #endregion
     }
