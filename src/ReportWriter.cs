@@ -134,15 +134,15 @@ internal sealed class ReportWriter
                                         // code gives an empty cell, yet it still adds a separator,
                                         // so the columns stay aligned.
                                         int doccolor = columnItem.Field<int>(i);
-                                        if (doccolor == 0)
+                                        if (doccolor == (int)ColorScheme.BlackAndWhite)
                                         {
                                             field = Messages.ResourceText004();
                                         }
-                                        else if (doccolor == 1)
+                                        else if (doccolor == (int)ColorScheme.Grayscale)
                                         {
                                             field = Messages.ResourceText037();
                                         }
-                                        else if (doccolor == 2)
+                                        else if (doccolor == (int)ColorScheme.FullColor)
                                         {
                                             field = Messages.ResourceText014();
                                         }

@@ -109,7 +109,7 @@ public sealed class UpdateChecker
     {
         Uri versionUri = null;
 
-        string versionUrl = EldeRex.Properties.Settings.Default.updateURL.ToString() + ResourceStrings.GetString(866960514);
+        string versionUrl = EldeRex.Properties.Settings.Default.updateURL + ResourceStrings.GetString(866960514);
         versionUri = new Uri(versionUrl);
         if (versionUri != null)
         {
@@ -124,8 +124,6 @@ public sealed class UpdateChecker
         StreamReader reader = null;
         string downloadUrl, latestVersion, currentVersion;
 
-        stream = null;
-        reader = null;
         latestVersion = string.Empty;
         currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         string fileName = string.Empty;
@@ -160,19 +158,19 @@ public sealed class UpdateChecker
 
                 if (MessageBox.Show(question, string.Empty, MessageBoxButton.YesNoCancel) == MessageBoxResult.Yes)
                 {
-                    if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960687))
+                    if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960687))
                     {
                         downloadUrl = downloadUrls.ElementAt(0);
                     }
-                    else if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960848))
+                    else if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960848))
                     {
                         downloadUrl = downloadUrls.ElementAt(2);
                     }
-                    else if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960814))
+                    else if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960814))
                     {
                         downloadUrl = downloadUrls.ElementAt(3);
                     }
-                    else if (Thread.CurrentThread.CurrentUICulture.Name.ToString() == ResourceStrings.GetString(866960748))
+                    else if (Thread.CurrentThread.CurrentUICulture.Name == ResourceStrings.GetString(866960748))
                     {
                         downloadUrl = downloadUrls.ElementAt(1);
                     }

@@ -20,9 +20,9 @@ namespace About
         {
             InitializeComponent();
             // Must run after InitializeComponent so LicenseRichTextBox exists, and before
-            // LoadSetttings, which reads the chosen file name.
+            // LoadSettings, which reads the chosen file name.
             SelectLocalizedFile();
-            LoadSetttings(settingFile);
+            LoadSettings(settingFile);
 
             string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             VersionLabel.Content = Messages.ResourceText085() + version;
@@ -72,7 +72,7 @@ namespace About
         }
 
 
-        private void LoadSetttings(string settingFile)
+        private void LoadSettings(string settingFile)
         {
             try
             {
