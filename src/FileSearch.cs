@@ -21,7 +21,7 @@ public static class FileSearch
             // still run.
             try
             {  
-                filesList.AddRange(Directory.GetFiles(path, @allowedExt));
+                filesList.AddRange(Directory.GetFiles(path, allowedExt));
             }
             catch  {}
         }

@@ -54,13 +54,13 @@ internal sealed class ReportWriter
     /// Initializer for the Export
     /// Creates the export file, and locks it so other apps cannot use it until the export is completed.
     /// </summary>
-    /// <param name="CounterDataSet"></param>
+    /// <param name="counterDataSet"></param>
     /// <param name="path"></param>
-    public void Open(CounterDataSet CounterDataSet, string path)
+    public void Open(CounterDataSet counterDataSet, string path)
     {
         // The data set is stored before the file is made, so GetDataSet can return it even when
         // making the file fails.
-        dataSet = CounterDataSet;
+        dataSet = counterDataSet;
         try
         {
             // File.Create truncates an existing file at this path or makes a new one, and keeps it
@@ -111,7 +111,7 @@ internal sealed class ReportWriter
                         // header row first
                         Writer.WriteLine(ResourceStrings.GetString(866962795));
                         // per row
-                        foreach (DataRow columnItem in tempDoc.Rows)
+                        foreach (DataRow row in tempDoc.Rows)
                         {
                             // build row
                             StringBuilder cv = new StringBuilder();
@@ -133,7 +133,7 @@ internal sealed class ReportWriter
                                         // that label the colour lines in both reports. Any other
                                         // code gives an empty cell, yet it still adds a separator,
                                         // so the columns stay aligned.
-                                        int doccolor = columnItem.Field<int>(i);
+                                        int doccolor = row.Field<int>(i);
                                         if (doccolor == (int)ColorScheme.BlackAndWhite)
                                         {
                                             field = Messages.ResourceText004();
@@ -154,7 +154,7 @@ internal sealed class ReportWriter
                                     else
                                     {
                                         // take the cell value as text
-                                        field = columnItem[i].ToString();
+                                        field = row[i].ToString();
                                     }
 
                                     // for CSV replace commas with dots to prevent cell mix-up
@@ -239,7 +239,7 @@ internal sealed class ReportWriter
                     Writer.WriteLine(ResourceStrings.GetString(866962937));
 
                     // per row
-                    foreach (DataRow columnItem in tempData.Rows)
+                    foreach (DataRow row in tempData.Rows)
                     {
                         // build row
                         StringBuilder cv = new StringBuilder();
@@ -248,7 +248,7 @@ internal sealed class ReportWriter
                         {
                             // A DBNull cell is written as an empty field and still gets its
                             // separator, so later cells do not shift left.
-                            field = columnItem[i].ToString();
+                            field = row[i].ToString();
                             if (i <= (fieldsPerRow - 1) && i >= 0)
                             {
                                 // add the separator after the cell

@@ -1,5 +1,3 @@
-using System.Management;
-
 namespace EldeRex
 {
 	/// <summary>
